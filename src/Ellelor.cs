@@ -45,7 +45,6 @@ public class Ellelor : MonoBehaviour
 		NotesClaimed = 0;
 		PlayerMaxHealth = 100f;
 		PlayerCurrentHealth = PlayerMaxHealth;
-		sounds = GetComponents<AudioClip>();
 		noise1 = sounds[0];
 		noise2 = sounds[1];
 		noise3 = sounds[2];
