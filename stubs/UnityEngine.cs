@@ -76,7 +76,7 @@ namespace UnityEngine
 				routines.Add((owner, routine, time + ((WaitForSeconds)routine.Current).seconds));
 		}
 
-		// One frame: Update on every object of the scene, then each coroutine whose wait has passed.
+		// One frame: Update on each object, then the coroutines whose wait has passed.
 		public static void Frame(float deltaTime)
 		{
 			time += deltaTime;
