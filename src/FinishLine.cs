@@ -18,6 +18,7 @@ public class FinishLine : MonoBehaviour
         if (other.tag == "Player")
         {
             Victory.text = "Victory !";
+            StartCoroutine(ExecuteAfterTime(Time));
         }
     }
 

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -7,18 +8,12 @@ public class Tests
 {
 	public Tests() => Example.Start();
 
-	static string Say(params string[] words)
-	{
-		string line = null;
-		foreach (var word in words)
-			line = Example.Play(word);
-		return line;
-	}
+	static string Say(params string[] words) => words.Select(Example.Play).ToArray()[^1];
 
 	[Fact]
 	public void PickupsShowOnTheHud()
 	{
-		Say("Level");
+		Assert.Contains("Health: 100 |", Say("Level", "Health"));
 		Object.FindObjectOfType<Ellelor>().transform.position = new Vector3(1, 2, 3);
 		Assert.Equal("Score: 10 | Health: 60 | Claimed Notes: 2 | bar 0.6 | ", Say("Coins", "MusicNote1", "MusicNote5", "Explosion"));
 		Assert.Contains("Health: 85 |", Say("Health"));
@@ -26,9 +21,6 @@ public class Tests
 		Assert.DoesNotContain(objects, o => o.tag is "Coins" or "Explosion");
 		Assert.Contains(objects, o => o.name == "Explosion" && o.transform.position == new Vector3(1, 2, 3));
 	}
-
-	[Fact]
-	public void HealthIsCapped() => Assert.Contains("Health: 100 |", Say("Level", "Health"));
 
 	[Fact]
 	public void DeathLoadsTheMenuAfterTheDelay()
@@ -57,5 +49,17 @@ public class Tests
 		Assert.Equal("Main Menu", Say("Nowhere", "Exit"));
 		Assert.True(quit);
 		Assert.StartsWith("Score: 0", Say("Level"));
+	}
+
+	[Fact]
+	public void TheFinishLineShowsVictoryThenLoadsTheMenu()
+	{
+		Say("Level");
+		var finish = Object.FindObjectOfType<FinishLine>();
+		finish.gameObject.SendMessage("OnTriggerEnter", new GameObject().AddComponent<Collider>());
+		Assert.Null(finish.Victory.text);
+		Say("FinishLine");
+		Assert.EndsWith("Victory !", Example.Run(20));
+		Assert.Equal("Main Menu", Example.Run(20));
 	}
 }
